@@ -1,0 +1,13 @@
+using _obmerix.ApiCalls.Models.Api;
+using System;
+
+namespace _obmerix.ApiCalls.Models.BusinessCentral
+{
+    public class BcGetNeXtStartDate: BaseApiObjectRes
+    {
+        /// <summary>
+        /// Null when no next start date is returned.
+        /// </summary>
+        public DateTime? NextStartDate { get; set; }
+    }
+}
