@@ -8,10 +8,6 @@ namespace _obmerix.ApiCalls.Services.Api;
 /// </summary>
 public class FactoryApiService : BaseApiService
 {
-    /// <summary>
-    /// Overwritten by the constructor argument, so this initial value is only seen while the base
-    /// constructor builds the first client.
-    /// </summary>
     private string API_KEY = "YOUR_API_KEY";
 
     public FactoryApiService(string token,string API_KEY,
@@ -20,6 +16,7 @@ public class FactoryApiService : BaseApiService
         string contentType = "application/json") : base(token, baseUrlAddress, userAgent, contentType)
     {
         this.API_KEY = API_KEY;
+        client = GetHttpClient();
     }
 
     protected override void AddCustomHeaders(HttpClient myclient)
