@@ -13,6 +13,7 @@ public static class StubServer
         builder.Services.ConfigureHttpJsonOptions(o => o.SerializerOptions.PropertyNamingPolicy = null);
         var app = builder.Build();
         app.MapFactory();
+        app.MapOnFleet();
         return app;
     }
 }

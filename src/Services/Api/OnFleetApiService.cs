@@ -45,7 +45,7 @@ public class OnFleetApiService : BaseApiService
             BodyToSend = trq,
             Method = HttpMethod.Get,
 
-            Route = "/teams"
+            Route = "teams"
         };
 
         // The request object is returned unchanged if CallAPI throws. Its BodyToReceive is then
