@@ -14,6 +14,7 @@ public static class StubServer
         var app = builder.Build();
         app.MapFactory();
         app.MapOnFleet();
+        app.MapOsiris();
         return app;
     }
 }
