@@ -15,6 +15,7 @@ public static class StubServer
         app.MapFactory();
         app.MapOnFleet();
         app.MapOsiris();
+        app.MapBusinessCentral();
         return app;
     }
 }

@@ -9,10 +9,8 @@ namespace _obmerix.ApiCalls.Services.Api.BC
         public BCTransactionValidated? GetTransactionValidated(BCTransactionValidatorParams bctValidatorParams)
         {
             Assembly curAssembly = Assembly.GetExecutingAssembly();
-            // The path uses a Windows backslash separator, so on other platforms the file is not
-            // found and the result is null.
             string fpath = Path.Combine(Path.GetDirectoryName(curAssembly.Location),
-                @"Services\Api\BC\BCTranValidResText.json");
+                "Services", "Api", "BC", "BCTranValidResText.json");
             BCTransactionValidated? ret = null;
             if (File.Exists(fpath))
                 ret= BaseApiObject.Deserializes<BCTransactionValidated>(File.ReadAllText(fpath));

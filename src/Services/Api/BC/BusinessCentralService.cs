@@ -34,10 +34,7 @@ namespace _obmerix.ApiCalls.Services.Api.BC
         /// <returns>le contenu de la réponse</returns>
         public virtual string GetODataResultString(string address)
         {
-            // A new token service, and so a new MSAL app, is built for every call. Tokens are
-            // therefore not cached between requests.
-            BusinessCentralTokenApiService tokenService = new BusinessCentralTokenApiService(bcstore);
-            AuthenticationResult token = tokenService.GetTokenAuthResult();
+            AuthenticationResult token = tokenApiService.GetTokenAuthResult();
             HttpClient httpClient = new HttpClient();
             var headerRequest = httpClient.DefaultRequestHeaders;
             httpClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
@@ -60,8 +57,7 @@ namespace _obmerix.ApiCalls.Services.Api.BC
         /// </summary>
         public virtual string PostODataResultString(string address, string sodata)
         {
-            BusinessCentralTokenApiService tokenService = new BusinessCentralTokenApiService(bcstore);
-            AuthenticationResult token = tokenService.GetTokenAuthResult();
+            AuthenticationResult token = tokenApiService.GetTokenAuthResult();
 
             StringContent content = new StringContent(sodata, System.Text.Encoding.UTF8, "application/json");
             HttpClient httpClient = new HttpClient();
@@ -78,12 +74,12 @@ namespace _obmerix.ApiCalls.Services.Api.BC
             return resultString;
         }
 
-        public void GetCompanies(string filter)
+        public OdCompaniesResult GetCompanies(string filter)
         {
-            string res = GetODataResultString(suriCompanies);
+            string res = GetODataResultString($"{bcstore.addr_API_Calliope}/customers?{filter}");
 
             OdCompaniesResult psyslist = BaseApiObject.Deserializes<OdCompaniesResult>(res);
-
+            return psyslist;
         }
 
         /// <summary>
