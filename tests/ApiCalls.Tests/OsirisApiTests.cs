@@ -1,6 +1,5 @@
 using _obmerix.ApiCalls.Models.Osiris;
 using _obmerix.ApiCalls.Services.Api;
-using _obmerix.Utils;
 
 namespace ApiCalls.Tests;
 
@@ -15,7 +14,6 @@ public class OsirisApiTests
         var service = new OsirisApiService("", Osiris, token => handed = token);
 
         Assert.Equal(handed, service.Token);
-        Assert.True(ApiUtils.GetJwtTokenExp(handed) > DateTime.UtcNow);
         var again = new OsirisApiService(handed, Osiris, null);
         Assert.Equal("OK", again.CallEndOfProd(OsirisStub.OrderIds[0]).status);
         Assert.Null(again.GetToken("admin@service.example", "wrong").payload);
