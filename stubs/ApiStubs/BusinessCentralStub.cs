@@ -50,7 +50,7 @@ public static class BusinessCentralStub
         var bc = app.MapGroup("/bc/{tenant}/{environment}").AddEndpointFilter(async (ctx, next) =>
         {
             var request = ctx.HttpContext.Request;
-            var company = request.Query["company"].FirstOrDefault() ?? Regex.Match(request.Path, @"companies\(([^)]*)\)").Groups[1].Value;
+            var company = request.Query["company"].FirstOrDefault() ?? (string)request.RouteValues["company"];
             var auth = request.Headers.Authorization.ToString();
             if (!auth.StartsWith("Bearer ") || auth.Length == "Bearer ".Length)
                 return Error(401, "Authentication_InvalidCredentials", "A bearer token is needed");

@@ -48,9 +48,9 @@ public static class FactoryStub
         IResult Refused(string why) => Results.Json(new ErrorWebResponse("invalid_grant", why), statusCode: 401);
         IResult Issue()
         {
-            var session = (NewToken(TimeSpan.FromHours(1)), NewToken(TimeSpan.FromDays(1)));
+            (TokenMem Access, TokenMem Refresh) session = (NewToken(TimeSpan.FromHours(1)), NewToken(TimeSpan.FromDays(1)));
             lock (sessions) sessions.Add(session);
-            return Results.Json(new TokenResponse { accessToken = session.Item1.TokenValue, refreshToken = session.Item2.TokenValue });
+            return Results.Json(new TokenResponse { accessToken = session.Access.TokenValue, refreshToken = session.Refresh.TokenValue });
         }
 
         var factory = app.MapGroup("/factory");

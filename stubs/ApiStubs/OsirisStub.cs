@@ -13,6 +13,12 @@ public static class OsirisStub
     static string Base64(object part) => Base64Url.EncodeToString(JsonSerializer.SerializeToUtf8Bytes(part));
     static BaseOsiRes Answer(string message) => new() { status = "OK", message = message };
 
+    static IResult SetStatus(OsiOrderStatusUpdateRec order, string status)
+    {
+        order.ordStatus = status;
+        return Results.Json(Answer($"Order {order.id} status set to {status}"));
+    }
+
     public static void MapOsiris(this WebApplication app)
     {
         // The client's constructor signs in with the e-mail and password written in it.
@@ -50,21 +56,13 @@ public static class OsirisStub
             lock (tokens) live = auth.StartsWith("Bearer ") && tokens.TryGetValue(auth["Bearer ".Length..], out var exp) && exp > DateTimeOffset.UtcNow;
             return live ? await next(ctx) : Refused(401, "A live token is needed");
         });
-        orderApi.MapPost("/osiris/EndOfProdOrder/{orderId:int}/", (int orderId, OsiEndOfProdSend sent) => OnOrder(orderId, order =>
-        {
-            order.ordStatus = sent.ordStatus;
-            return Results.Json(Answer($"Order {orderId} status set to {sent.ordStatus}"));
-        }));
+        orderApi.MapPost("/osiris/EndOfProdOrder/{orderId:int}/", (int orderId, OsiEndOfProdSend sent) => OnOrder(orderId, order => SetStatus(order, sent.ordStatus)));
         orderApi.MapPut("/order_details/order/{orderId:int}", (int orderId, OsiOrderUpdateSend sent) => OnOrder(orderId, order =>
         {
             details[orderId] = sent.orderDetails ?? new();
             return Results.Json(Answer($"Order {orderId}: {details[orderId].Count} details stored"));
         }));
         orderApi.MapPut("/order/order_status/{orderId:int}", (int orderId, OsiOrderStatusUpdateSend sent) => OnOrder(orderId, order =>
-        {
-            if (!captions.Contains(sent.ordStatus)) return Refused(400, $"Unknown order status {sent.ordStatus}");
-            order.ordStatus = sent.ordStatus;
-            return Results.Json(Answer($"Order {orderId} status set to {sent.ordStatus}"));
-        }));
+            captions.Contains(sent.ordStatus) ? SetStatus(order, sent.ordStatus) : Refused(400, $"Unknown order status {sent.ordStatus}")));
     }
 }
