@@ -75,7 +75,7 @@ public static class FactoryStub
             return authorized ? await next(ctx) : Refused("A live token is needed");
         });
         pressFlow.MapGet("/Articles", () => articles);
-        pressFlow.MapGet("/ArticleGroupss", () => articleGroups);
+        pressFlow.MapGet("/ArticleGroups", () => articleGroups);
         pressFlow.MapGet("/PriceLists", () => priceLists.Select(p => new PFPLShort { Codigo = p.Codigo, Name = p.Name }));
         pressFlow.MapGet("/PriceLists/{id:int}", (int id) =>
             priceLists.FirstOrDefault(p => p.Codigo == id) is { } list ? Results.Json(list) : Results.NotFound());

@@ -54,7 +54,9 @@ public class FactoryApiTests
 
         service.GetToken(FactoryStub.DemoKey);
         Assert.Contains(service.GetArticles(), a => a.Name == "Shirt" && a.CodigoGroup == 1);
+        Assert.Contains(service.GetArticleGroups(), g => g.Name == "Clothes");
         var lists = service.GetPriceLists();
+        ((LstPf)lists.Clone()).Clear();
         Assert.Equal(new[] { "Standard", "Business" }, lists.Select(l => l.Name));
         var list = service.GetPriceList(lists[0].Codigo);
         Assert.Equal("Standard", list.Name);

@@ -1,3 +1,4 @@
+using System.Collections.ObjectModel;
 using _obmerix.ApiCalls.Models.BusinessCentral;
 using _obmerix.ApiCalls.Models.OnFleet;
 using _obmerix.ApiCalls.Models.PressingFlow;
@@ -52,6 +53,9 @@ public class ModelRulesTests
 
         task.Tickets.Clear();
         Assert.Empty(task.customFields);
+        task.Tickets = new ObservableCollection<OfTicket>();
+        task.Tickets.Add(new OfTicket { Serie = 3, Numero = 1 });
+        Assert.Equal("3,1", Assert.Single(task.customFields).value);
 
         var date = new DateTime(2026, 3, 5, 14, 30, 0, DateTimeKind.Utc);
         task.CompleteAfterDt = date;

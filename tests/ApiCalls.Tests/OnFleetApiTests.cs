@@ -19,8 +19,11 @@ public class OnFleetApiTests
         var service = new OnFleetApiService(OnFleetStub.DemoKey, OnFleet);
         Assert.Contains("Stand-in Deliveries", service.TestAuthKey().message);
         Assert.Equal("Stand-in Deliveries", service.GetOrganization().name);
-        var team = Assert.Single(service.GetTeams());
+        var teams = service.GetTeams();
+        var team = Assert.Single(teams);
         Assert.Contains(OnFleetStub.WorkerId, team.workers);
+        ((GetTeamCallReceive)teams.Clone()).Clear();
+        Assert.Same(team, Assert.Single(teams));
         var worker = service.GetWorker(OnFleetStub.WorkerId);
         Assert.Equal(("Ana Lopes", "+33600000001"), (worker.name, worker.phone));
 

@@ -24,12 +24,12 @@ namespace _obmerix.ApiCalls.Models.OnFleet
         private ObservableCollection<OfTicket> tickets;
 
         /// <summary>
-        /// Subscribes to the initial collection so every add or remove rebuilds the custom field.
+        /// Starts with an empty collection; the Tickets setter subscribes to it so every add or
+        /// remove rebuilds the custom field.
         /// </summary>
         public OfTaskCreate()
         {
             Tickets = new ObservableCollection<OfTicket>();
-            Tickets.CollectionChanged += Tickets_CollectionChanged;
         }
 
         /// <summary>
@@ -134,7 +134,9 @@ namespace _obmerix.ApiCalls.Models.OnFleet
 
             set
             {
+                if (tickets != null) tickets.CollectionChanged -= Tickets_CollectionChanged;
                 tickets = value;
+                tickets.CollectionChanged += Tickets_CollectionChanged;
                 CreateCustomFieldsFromTickets();
             }
         }

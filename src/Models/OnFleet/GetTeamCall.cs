@@ -40,11 +40,13 @@ namespace _obmerix.ApiCalls.Models.OnFleet
         }
 
         /// <summary>
-        /// Shallow copy: the teams inside are shared with the original.
+        /// Shallow copy: a new list, but the teams inside are shared with the original.
         /// </summary>
         public object Clone()
         {
-            return this.MemberwiseClone();
+            var clone = new GetTeamCallReceive();
+            clone.AddRange(this);
+            return clone;
         }
     }
 }

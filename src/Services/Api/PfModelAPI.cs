@@ -26,11 +26,13 @@ namespace _obmerix.ApiCalls.Services.Api
         }
 
         /// <summary>
-        /// MemberwiseClone copies the object itself only, and does not copy the list's items.
+        /// A new list holding the same items; the items themselves are not copied.
         /// </summary>
         public object Clone()
         {
-            return this.MemberwiseClone();
+            var clone = new LstPfWG();
+            clone.AddRange(this);
+            return clone;
         }
     }
    
@@ -56,7 +58,9 @@ namespace _obmerix.ApiCalls.Services.Api
 
         public object Clone()
         {
-            return this.MemberwiseClone();
+            var clone = new LstPf();
+            clone.AddRange(this);
+            return clone;
         }
     }
 }

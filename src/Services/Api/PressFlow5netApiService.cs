@@ -105,7 +105,7 @@ namespace _obmerix.ApiCalls.Services.Api
             {
                 BodyToSend = iobjSend,
                 Method = HttpMethod.Get,
-                Route = "/PressFlow/ArticleGroupss",
+                Route = "/PressFlow/ArticleGroups",
 
             };
             var ret = CallAPI(api);
