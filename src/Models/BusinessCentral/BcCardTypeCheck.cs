@@ -29,7 +29,7 @@ namespace _obmerix.ApiCalls.Models.BusinessCentral
                 Id = EBctCardType.BC_Card,
                 Name = "BC Card",
                 Format = "FR1234567895",
-                StrRegEx = @"^[A-z]{2}\d{10}$",
+                StrRegEx = @"^[A-Za-z]{2}\d{10}$",
                 CustomCheck =
                     (cardNo =>
                     {
@@ -53,7 +53,7 @@ namespace _obmerix.ApiCalls.Models.BusinessCentral
                 Id = EBctCardType.B2B_Card,
                 Name = "B2B Card",
                 Format = "[FR123456789E",
-                StrRegEx = @"^\[[A-z]{2}\d{9}[E|e]$",
+                StrRegEx = @"^\[[A-Za-z]{2}\d{9}[Ee]$",
             },
         };
     }
@@ -63,7 +63,7 @@ namespace _obmerix.ApiCalls.Models.BusinessCentral
         public EBctCardType Id { get; set; }
         public string Name { get; set; } = "FR B2B Card";
         public string Format { get; set; } = "FR1234567895";
-        public string StrRegEx { get; set; } = @"^[A-z]{2}\d{10}$";
+        public string StrRegEx { get; set; } = @"^[A-Za-z]{2}\d{10}$";
         public Func<string, bool> CustomCheck { get; set; }
         /// <summary>
         /// A null or empty number is always rejected. An empty StrRegEx or a null CustomCheck skips

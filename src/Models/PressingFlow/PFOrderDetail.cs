@@ -23,7 +23,7 @@ namespace _obmerix.ApiCalls.Models.PressingFlow
         /// Routes untyped comparisons to the typed Equals, so a null or a different type gives
         /// false.
         /// </summary>
-        public bool Equals(object? other)
+        public override bool Equals(object? other)
         {
             return Equals(other as PFOrderDetail);
         }

@@ -26,7 +26,7 @@ public class ApiFact2net8VersionService
     public Actualization CreateActualization(Actualization at)
     {
         Actualization? ats = null;
-        var client = new WebClient();
+        using var client = new WebClient();
         client.Headers.Add("Content-Type", "application/json");
         client.Headers.Add("X-API-KEY", X_API_KEY);
         var URl = BaseUrlAddress + "/Update/Actualization";

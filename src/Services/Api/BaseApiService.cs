@@ -24,17 +24,21 @@ public class BaseApiService
         this.BaseUrlAddress = baseUrlAddress;
         this.Token = token;
         // The Token setter has already built a client for a non-blank token; this builds one for a
-        // blank token too, so the client is never null.
-        client = GetHttpClient();
+        // blank token, so the client is never null.
+        client ??= GetHttpClient();
     }
 
     public string Token { get { return _Token; }
         set
         {
             this._Token = value;
-            // Blank or whitespace tokens keep the current client and its old headers.
+            // Blank or whitespace tokens keep the current client and its old headers; otherwise the
+            // old client is released for the new one.
             if(!string.IsNullOrWhiteSpace(value))
+            {
+                client?.Dispose();
                 client= GetHttpClient();
+            }
             
         }
     }
@@ -90,7 +94,7 @@ public class BaseApiService
             json_to_sen = JsonSerializer.Serialize(callObject.BodyToSend, opts);
         }
 
-        var Msg = new HttpRequestMessage(callObject.Method, this.BaseUrlAddress + callObject.Route + callObject.QueryStringParams);
+        using var Msg = new HttpRequestMessage(callObject.Method, this.BaseUrlAddress + callObject.Route + callObject.QueryStringParams);
 
         AddCustomeMessageHeaders(Msg);
 
@@ -98,7 +102,7 @@ public class BaseApiService
         // JSON content type.
         Msg.Content = GetContent(json_to_sen);
 
-        var res = client.Send(Msg);
+        using var res = client.Send(Msg);
         if (res.IsSuccessStatusCode)
         {
             var result = "";

@@ -16,6 +16,7 @@ public class FactoryApiService : BaseApiService
         string contentType = "application/json") : base(token, baseUrlAddress, userAgent, contentType)
     {
         this.API_KEY = API_KEY;
+        client.Dispose();
         client = GetHttpClient();
     }
 

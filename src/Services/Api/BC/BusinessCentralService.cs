@@ -35,7 +35,7 @@ namespace _obmerix.ApiCalls.Services.Api.BC
         public virtual string GetODataResultString(string address)
         {
             AuthenticationResult token = tokenApiService.GetTokenAuthResult();
-            HttpClient httpClient = new HttpClient();
+            using HttpClient httpClient = new HttpClient();
             var headerRequest = httpClient.DefaultRequestHeaders;
             httpClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
 
@@ -43,7 +43,7 @@ namespace _obmerix.ApiCalls.Services.Api.BC
 
             // .Result blocks the calling thread until the response arrives. The body is read
             // whatever the status code, so error JSON is returned as text.
-            HttpResponseMessage resultat = httpClient.GetAsync(address ?? "").Result;
+            using HttpResponseMessage resultat = httpClient.GetAsync(address ?? "").Result;
             string resultString = "";
             using (StreamReader sr = new StreamReader(resultat.Content.ReadAsStream(), Encoding.UTF8))
             {
@@ -60,12 +60,12 @@ namespace _obmerix.ApiCalls.Services.Api.BC
             AuthenticationResult token = tokenApiService.GetTokenAuthResult();
 
             StringContent content = new StringContent(sodata, System.Text.Encoding.UTF8, "application/json");
-            HttpClient httpClient = new HttpClient();
+            using HttpClient httpClient = new HttpClient();
             var headerRequest = httpClient.DefaultRequestHeaders;
             httpClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
 
             headerRequest.Add("Authorization", token.CreateAuthorizationHeader());
-            HttpResponseMessage resultat = httpClient.PostAsync(address ?? "", content).Result;
+            using HttpResponseMessage resultat = httpClient.PostAsync(address ?? "", content).Result;
             string resultString = "";
             using (StreamReader sr = new StreamReader(resultat.Content.ReadAsStream(), Encoding.UTF8))
             {
