@@ -3,7 +3,7 @@ using System;
 
 namespace _obmerix.ApiCalls.Models.BusinessCentral
 {
-    public class BcGetNeXtStartDate: BaseApiObjectRes
+    public class BcGetNextStartDate: BaseApiObjectRes
     {
         /// <summary>
         /// Null when no next start date is returned.
