@@ -7,12 +7,9 @@ namespace _obmerix.ApiCalls.Models.Api
     { 
         public string Serialize() 
         {
-
-            var options = new JsonSerializerOptions { WriteIndented = true };
-
             // Passing GetType() serializes the runtime type, so properties declared on derived
             // classes are written too.
-            var srtObj = JsonSerializer.Serialize(this, this.GetType(), (JsonSerializerOptions)null);
+            var srtObj = JsonSerializer.Serialize(this, this.GetType());
             return srtObj;
         }
 

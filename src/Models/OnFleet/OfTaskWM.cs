@@ -39,7 +39,6 @@ namespace _obmerix.ApiCalls.Models.OnFleet
         /// </summary>
         public string TicketsString()
         {
-            var toRet = "";
             string sep = "";
             StringBuilder sb = new StringBuilder();
             foreach (var t in Tickets)
@@ -48,9 +47,7 @@ namespace _obmerix.ApiCalls.Models.OnFleet
                 // Separator starts empty so there is no leading "|".
                 if(sep == "") sep = "|";
             }
-            toRet = sb.ToString();
-
-            return toRet;
+            return sb.ToString();
 
         }
     }

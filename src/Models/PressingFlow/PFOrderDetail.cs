@@ -31,7 +31,7 @@ namespace _obmerix.ApiCalls.Models.PressingFlow
         public bool Equals(PFOrderDetail? other)
         {
             // A null argument never equals an existing line.
-            if (other == default(PFOrderDetail?))
+            if (other is null)
                 return false;
             else
             {

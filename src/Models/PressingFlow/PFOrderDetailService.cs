@@ -21,7 +21,7 @@ namespace _obmerix.ApiCalls.Models.PressingFlow
         public bool Equals(PFOrderDetailService? other)
         {
             // Null never matches; decimals compare by value, so 2.0 equals 2.00.
-            return other != default(PFOrderDetailService) && 
+            return other is not null && 
                 other.ID_Service == this.ID_Service &&
                 other.Price == this.Price &&
                 other.Measure1 == this.Measure1 &&

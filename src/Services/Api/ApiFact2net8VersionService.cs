@@ -38,7 +38,6 @@ public class ApiFact2net8VersionService
         }
         catch (Exception ex)
         {
-            ats = null;
             // Rethrowing with `throw ex` resets the stack trace to this line.
             throw ex;
         }

@@ -18,8 +18,7 @@ namespace _obmerix.ApiCalls.Services.Api.BC
         }
         public BCTransactionCreatedResult? CreateTransaction(BCTransactionCreateParamsSend bCc)
         {
-            BCTransactionCreatedResult? ret = null;
-            return ret;
+            return null;
         }
     }
 }

@@ -55,13 +55,11 @@ namespace _obmerix.ApiCalls.Services.Api.BC
         public AuthenticationResult GetTokenAuthResult()
         {
             var scopes = new string[] { scope };
-            AuthenticationResult? result = null;
             var app = ConfidentialClientApplicationBuilder.Create(client_id).
                     WithClientSecret(client_secret).
                     WithTenantId(tenant_id).
                  Build();
-            result = app.AcquireTokenForClient(scopes).ExecuteAsync().Result;
-            return result;
+            return app.AcquireTokenForClient(scopes).ExecuteAsync().Result;
         }
     }
 }
