@@ -29,7 +29,7 @@ public class ApiFact2net8BaseService : BaseApiService
     {
         var trq = new TokenResponse() { refreshToken = refreshToken };
 
-        var rdogo = new ApiCallObject<TokenResponse, TokenResponse>()
+        var callObject = new ApiCallObject<TokenResponse, TokenResponse>()
         {
             BodyToSend = trq,
             Method = HttpMethod.Post,
@@ -37,9 +37,9 @@ public class ApiFact2net8BaseService : BaseApiService
             Route = "/auth/Refresh"
         };
 
-        var rsogo = CallAPI(rdogo);
+        var callResult = CallAPI(callObject);
 
-        trq = rsogo.BodyToReceive;
+        trq = callResult.BodyToReceive;
 
         // Setting Token replaces the HttpClient with one carrying the new bearer header. A failed
         // call leaves BodyToReceive as an empty object, so its accessToken is whatever that
@@ -49,8 +49,8 @@ public class ApiFact2net8BaseService : BaseApiService
         var res = new TokenResponseRes()
         {
             tokenResponse = trq,
-            status = rsogo.StatusCode.ToString(),
-            message = rsogo.Message
+            status = callResult.StatusCode.ToString(),
+            message = callResult.Message
         };
 
         return res;
@@ -60,7 +60,7 @@ public class ApiFact2net8BaseService : BaseApiService
     {
         var trq = new NLoginRequest() { Name = Name, ApiKey = ApiKey, Country = Country };
 
-        var rdogo = new ApiCallObject<NLoginRequest, TokenResponse>()
+        var callObject = new ApiCallObject<NLoginRequest, TokenResponse>()
         {
             BodyToSend = trq,
             Method = HttpMethod.Post,
@@ -68,9 +68,9 @@ public class ApiFact2net8BaseService : BaseApiService
             Route = "/auth/login"
         };
 
-        var rsogo = CallAPI(rdogo);
+        var callResult = CallAPI(callObject);
 
-        var rst = rsogo.BodyToReceive;
+        var rst = callResult.BodyToReceive;
 
         // Same rebuild as in RefreshToken; after this call every later request carries the new
         // access token.
@@ -79,8 +79,8 @@ public class ApiFact2net8BaseService : BaseApiService
         var res = new TokenResponseRes()
         {
             tokenResponse = rst,
-            status= rsogo.StatusCode.ToString(),
-            message= rsogo.Message
+            status= callResult.StatusCode.ToString(),
+            message= callResult.Message
         };
 
         return res;

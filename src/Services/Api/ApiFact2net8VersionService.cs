@@ -29,11 +29,11 @@ public class ApiFact2net8VersionService
         using var client = new WebClient();
         client.Headers.Add("Content-Type", "application/json");
         client.Headers.Add("X-API-KEY", X_API_KEY);
-        var URl = BaseUrlAddress + "/Update/Actualization";
+        var url = BaseUrlAddress + "/Update/Actualization";
 
         try
         {
-            var uploadstring= client.UploadString(URl, at.Serialize());
+            var uploadstring= client.UploadString(url, at.Serialize());
             ats= BaseApiObject.Deserializes<Actualization>(uploadstring);
         }
         catch (Exception ex)

@@ -86,12 +86,12 @@ public class BaseApiService
         // change remains for later calls.
         callObject.AddCustomParams?.Invoke(client);
 
-        var json_to_sen = "";
+        var jsonToSend = "";
 
         if (callObject.BodyToSend != null)
         {
             JsonSerializerOptions opts = new() { PropertyNamingPolicy = JsonNamingPolicy.CamelCase, WriteIndented = true };
-            json_to_sen = JsonSerializer.Serialize(callObject.BodyToSend, opts);
+            jsonToSend = JsonSerializer.Serialize(callObject.BodyToSend, opts);
         }
 
         using var Msg = new HttpRequestMessage(callObject.Method, this.BaseUrlAddress + callObject.Route + callObject.QueryStringParams);
@@ -100,7 +100,7 @@ public class BaseApiService
 
         // A body is attached even when empty, including on GET, so every request goes out with a
         // JSON content type.
-        Msg.Content = GetContent(json_to_sen);
+        Msg.Content = GetContent(jsonToSend);
 
         using var res = client.Send(Msg);
         if (res.IsSuccessStatusCode)

@@ -40,7 +40,7 @@ public class OnFleetApiService : BaseApiService
     {
         var trq = new GetTeamCallSend();
 
-        var rdogo = new ApiCallObject<GetTeamCallSend, GetTeamCallReceive>()
+        var callObject = new ApiCallObject<GetTeamCallSend, GetTeamCallReceive>()
         {
             BodyToSend = trq,
             Method = HttpMethod.Get,
@@ -50,24 +50,24 @@ public class OnFleetApiService : BaseApiService
 
         // The request object is returned unchanged if CallAPI throws. Its BodyToReceive is then
         // null, so callers get null on a network failure and an empty object on an HTTP error.
-        var rsogo = rdogo;
+        var callResult = callObject;
 
         try
         {
-            rsogo = CallAPI(rdogo);
+            callResult = CallAPI(callObject);
         }
         catch (Exception ex)
         {
         }
 
-        return rsogo.BodyToReceive;
+        return callResult.BodyToReceive;
     }
 
     public OfDestination GetDestination(string sid)
     {
         var trq = new BaseApiObject();
 
-        var rdogo = new ApiCallObject<BaseApiObject, OfDestination>()
+        var callObject = new ApiCallObject<BaseApiObject, OfDestination>()
         {
             BodyToSend = trq,
             Method = HttpMethod.Get,
@@ -75,22 +75,22 @@ public class OnFleetApiService : BaseApiService
             Route = "destinations/" + sid
         };
 
-        var rsogo = rdogo;
+        var callResult = callObject;
 
         try
         {
-            rsogo = CallAPI(rdogo);
+            callResult = CallAPI(callObject);
         }
         catch (Exception ex)
         {
         }
 
-        return rsogo.BodyToReceive;
+        return callResult.BodyToReceive;
     }
 
     public OfDestination CreateDestination(OfDestinationShort dest)
     {
-        var rdogo = new ApiCallObject<OfDestinationShort, OfDestination>()
+        var callObject = new ApiCallObject<OfDestinationShort, OfDestination>()
         {
             BodyToSend = dest,
             Method = HttpMethod.Post,
@@ -98,20 +98,20 @@ public class OnFleetApiService : BaseApiService
             Route = "destinations"
         };
 
-        var rsogo = rdogo;
+        var callResult = callObject;
 
         try
         {
-            rsogo = CallAPI(rdogo);
+            callResult = CallAPI(callObject);
         }
         catch (Exception ex) { }
 
-        return rsogo.BodyToReceive;
+        return callResult.BodyToReceive;
     }
 
     public BaseApiObjectRes? TestAuthKey()
     {
-        var rdogo = new ApiCallObject<BaseApiObject, BaseApiObjectRes>()
+        var callObject = new ApiCallObject<BaseApiObject, BaseApiObjectRes>()
         {
             BodyToSend = null,
             Method = HttpMethod.Get,
@@ -119,21 +119,21 @@ public class OnFleetApiService : BaseApiService
             QueryStringParams = ""
         };
 
-        var rsogo = rdogo;
+        var callResult = callObject;
 
         try
         {
-            rsogo = CallAPI(rdogo);
+            callResult = CallAPI(callObject);
         }
         catch (Exception ex)
         { }
 
-        return rsogo.BodyToReceive;
+        return callResult.BodyToReceive;
     }
 
     public OfWorker? GetWorker(string wid)
     {
-        var rdogo = new ApiCallObject<BaseApiObject, OfWorker>()
+        var callObject = new ApiCallObject<BaseApiObject, OfWorker>()
         {
             BodyToSend = null,
             Method = HttpMethod.Get,
@@ -141,38 +141,38 @@ public class OnFleetApiService : BaseApiService
             QueryStringParams = "?filter=id,name,phone"
         };
 
-        var rsogo = rdogo;
+        var callResult = callObject;
 
         try
         {
-            rsogo = CallAPI(rdogo);
+            callResult = CallAPI(callObject);
         }
         catch (Exception ex)
         {
         }
 
-        return rsogo.BodyToReceive;
+        return callResult.BodyToReceive;
     }
 
     public OfOrganization? GetOrganization()
     {
-        var rdogo = new ApiCallObject<BaseApiObject, OfOrganization>()
+        var callObject = new ApiCallObject<BaseApiObject, OfOrganization>()
         {
             BodyToSend = new BaseApiObject(),
             Method = HttpMethod.Get,
             Route = "organization"
         };
 
-        var rsogo = rdogo;
+        var callResult = callObject;
 
         try
         {
-            rsogo = CallAPI(rdogo);
+            callResult = CallAPI(callObject);
         }
         catch (Exception ex)
         { }
 
-        return rsogo.BodyToReceive;
+        return callResult.BodyToReceive;
     }
 
     public OfTasks? GetTasks(DateTime startDate)
@@ -181,45 +181,45 @@ public class OnFleetApiService : BaseApiService
         // in the query string means QueryStringParams must stay empty.
         var dtms = startDate.ToUnixTimeMillisec();
 
-        var rdogo = new ApiCallObject<BaseApiObject, OfTasks>()
+        var callObject = new ApiCallObject<BaseApiObject, OfTasks>()
         {
             BodyToSend = new BaseApiObject(),
             Method = HttpMethod.Get,
             Route = $"tasks/all?from={dtms}"
         };
 
-        var rsogo = rdogo;
+        var callResult = callObject;
 
         try
         {
-            rsogo = CallAPI(rdogo);
+            callResult = CallAPI(callObject);
         }
         catch (Exception ex)
         {
         }
 
-        return rsogo.BodyToReceive;
+        return callResult.BodyToReceive;
     }
 
     public OfTask? GetTask(string TaskId)
     {
-        var rdogo = new ApiCallObject<BaseApiObject, OfTask>()
+        var callObject = new ApiCallObject<BaseApiObject, OfTask>()
         {
             BodyToSend = new BaseApiObject(),
             Method = HttpMethod.Get,
             Route = "tasks/" + TaskId
         };
 
-        var rsogo = rdogo;
+        var callResult = callObject;
 
         try
         {
-            rsogo = CallAPI(rdogo);
+            callResult = CallAPI(callObject);
         }
         catch (Exception ex)
         { }
 
-        return rsogo.BodyToReceive;
+        return callResult.BodyToReceive;
     }
 
     /// <summary>
@@ -228,7 +228,7 @@ public class OnFleetApiService : BaseApiService
     /// </summary>
     public OfTask CreateTask(OfTaskCreate tcre)
     {
-        var rdogo = new ApiCallObject<OfTaskCreate, OfTask>()
+        var callObject = new ApiCallObject<OfTaskCreate, OfTask>()
         {
             BodyToSend = tcre,
             Method = HttpMethod.Post,
@@ -236,20 +236,20 @@ public class OnFleetApiService : BaseApiService
             Route = "tasks"
         };
 
-        var rsogo = rdogo;
+        var callResult = callObject;
 
         try
         {
-            rsogo = CallAPI(rdogo);
+            callResult = CallAPI(callObject);
         }
         catch (Exception ex)
         {
             throw ex;
         }
 
-        if (rsogo.IsError)
-            throw new OfApiCallException(rsogo.StatusCode, rsogo.Status, rsogo.Message);
+        if (callResult.IsError)
+            throw new OfApiCallException(callResult.StatusCode, callResult.Status, callResult.Message);
 
-        return rsogo.BodyToReceive;
+        return callResult.BodyToReceive;
     }
 }

@@ -39,7 +39,7 @@ public class OsirisApiService : BaseApiService
 
     public BaseOsiRes CallEndOfProd(int orderId,string ordStatus= "awaitingDelivery")
     {
-        var rdogo = new ApiCallObject<OsiEndOfProdSend, OsiEndOfProdRec>
+        var callObject = new ApiCallObject<OsiEndOfProdSend, OsiEndOfProdRec>
         {
             BodyToSend = new OsiEndOfProdSend()
             {
@@ -49,17 +49,17 @@ public class OsirisApiService : BaseApiService
             Route = $"/osiris/EndOfProdOrder/{orderId}/",
         };
 
-        var rsogo = rdogo;
+        var callResult = callObject;
 
         try
         {
-            rsogo = CallAPI(rdogo);
+            callResult = CallAPI(callObject);
         }
         catch (Exception ex)
         {
         }
 
-        return rsogo.BodyToReceive;
+        return callResult.BodyToReceive;
     }
 
 
@@ -68,7 +68,7 @@ public class OsirisApiService : BaseApiService
     /// </summary>
     public OsiLoginRec GetToken(string Email= "admin@service.example", string Password= "YOUR_PASSWORD")
     {
-        var rdogo = new ApiCallObject<OsiLoginSend, OsiLoginRec>()
+        var callObject = new ApiCallObject<OsiLoginSend, OsiLoginRec>()
         {
             BodyToSend = new OsiLoginSend()
             {
@@ -82,16 +82,16 @@ public class OsirisApiService : BaseApiService
         };
 
 
-        var rsogo = CallAPI(rdogo);
+        var callResult = CallAPI(callObject);
 
-        this.login= rsogo.BodyToReceive;
+        this.login= callResult.BodyToReceive;
           
         return this.login;
     }
 
     public BaseOsiRes CallUpdateOrder(OsiOrderUpdateSend updateOrder)
     {
-        var rdogo = new ApiCallObject<OsiOrderUpdateSend, BaseOsiRes>
+        var callObject = new ApiCallObject<OsiOrderUpdateSend, BaseOsiRes>
         {
             BodyToSend = updateOrder,
             Method = HttpMethod.Put,
@@ -104,17 +104,17 @@ public class OsirisApiService : BaseApiService
             }
         };
 
-        var rsogo = rdogo;
+        var callResult = callObject;
 
         try
         {
-            rsogo = CallAPI(rdogo);
+            callResult = CallAPI(callObject);
         }
         catch (Exception ex)
         {
         }
 
-        var response = rsogo.BodyToReceive;
+        var response = callResult.BodyToReceive;
 
         return response;
     }
@@ -124,7 +124,7 @@ public class OsirisApiService : BaseApiService
     /// </summary>
     public BaseOsiRes UpdateOrderStatus(int ExtOrderId, EOrdStat stat)
     {
-        var rdogo = new ApiCallObject<OsiOrderStatusUpdateSend, BaseOsiRes>()
+        var callObject = new ApiCallObject<OsiOrderStatusUpdateSend, BaseOsiRes>()
         {
             BodyToSend = new OsiOrderStatusUpdateSend()
             {
@@ -138,17 +138,17 @@ public class OsirisApiService : BaseApiService
             }
         };
 
-        var rsogo = rdogo;
+        var callResult = callObject;
 
         try
         {
-            rsogo = CallAPI(rdogo);
+            callResult = CallAPI(callObject);
         }
         catch (Exception ex)
         {
         }
 
-        var response = rsogo.BodyToReceive;
+        var response = callResult.BodyToReceive;
 
         return response;
     }

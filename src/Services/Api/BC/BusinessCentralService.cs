@@ -78,8 +78,8 @@ namespace _obmerix.ApiCalls.Services.Api.BC
         {
             string res = GetODataResultString($"{bcstore.addr_API_Calliope}/customers?{filter}");
 
-            OdCompaniesResult psyslist = BaseApiObject.Deserializes<OdCompaniesResult>(res);
-            return psyslist;
+            OdCompaniesResult companies = BaseApiObject.Deserializes<OdCompaniesResult>(res);
+            return companies;
         }
 
         /// <summary>
