@@ -28,7 +28,7 @@ public static class OsirisStub
             (new() { email = "shop@service.example", password = "shop-pass-1" }, new() { id = 2, fistName = "Shop", lastName = "Desk", fullName = "Shop Desk", role = "shop" }),
         };
         var tokens = new Dictionary<string, DateTimeOffset>();
-        var orders = OrderIds.ToDictionary(id => id, id => new OsiOrderStatusUpdateRec { id = id, ordNum = $"ORD-{id}", ordDate = DateTime.UtcNow, ordStatus = "En cours de traitement" });
+        var orders = OrderIds.ToDictionary(id => id, id => new OsiOrderStatusUpdateRec { id = id, ordNum = $"ORD-{id}", ordDate = DateTime.UtcNow, ordStatus = EOrderStats.INPREPARATION.Caption });
         var details = new Dictionary<int, List<OsiOrderDetail>>();
         var captions = typeof(EOrderStats).GetFields(BindingFlags.Public | BindingFlags.Static).Select(f => ((EOrdStat)f.GetValue(null)).Caption).ToList();
 
